@@ -13,9 +13,13 @@ using EvreMex.Plugin.Host;
 /// </summary>
 public class Wizard : IDisposable
 {
-    private static readonly Lazy<FbDatabase> sample = new Lazy<FbDatabase>(() => FbDatabase.Open(
-        Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fdb"),
-        Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.sql")));
+    private static readonly Lazy<FbDatabase> sample = new Lazy<FbDatabase>(() =>
+    {
+        // Made anew from the host's sample script on each run.
+        string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.fdb");
+        File.Delete(file);
+        return FbDatabase.Open(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.sql"));
+    });
 
     public static FbDatabase Sample
     {
@@ -76,6 +80,46 @@ public class Wizard : IDisposable
         Check<TallyCtrl>(grouping);
         Check<TallyCtrl>(way);
         Calculate();
+    }
+
+    /// <summary>
+    /// From the design page to the result page.
+    /// </summary>
+    public ResultCtrl Result()
+    {
+        Click<ChartDesignCtrl>("btnNext");
+        return Page<ResultCtrl>();
+    }
+
+    /// <summary>
+    /// Answers the next modal dialog that offers the given text: types the answer in its place
+    /// and presses the dialog's button, after a wait (Mono's file dialog is still filling its
+    /// view when it first shows).
+    /// </summary>
+    public static void Answer(string offered, string answer, string button)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 1500 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                Control box = Descendants(f).FirstOrDefault(c => c.Text == offered && !(c is Button));
+                Button press = Descendants(f).OfType<Button>().FirstOrDefault(b => b.Text == button);
+                if (box != null && press != null)
+                {
+                    timer.Dispose();
+                    box.Text = answer;
+                    press.PerformClick();
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+
+    private static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+    {
+        return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
     }
 
     public void Dispose()
