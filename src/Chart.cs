@@ -212,8 +212,9 @@ namespace EvreMex.Plugin.Chart
 		/// </summary>
 		public void Reset()
 		{
-			// Clears the cached id list so the next run reads it again.
+			// Clears the cached id list and card clause so the next run builds them again.
 			tempidx = null;
+			idsql = null;
 			allcards = (c.Indexes == null);
 		}
 
@@ -235,6 +236,7 @@ namespace EvreMex.Plugin.Chart
 			if (this.c.TallyGroup.Equals(TallyGroup.Individual)) {
 				CalcIndividual(e); return;
 			}
+			CreateTempIdxSql();
 			//デフォルトの集計方法
 			string sumcalformat;
 			switch (c.GroupTallyWay) {
@@ -378,7 +380,7 @@ labeldata.Add(innertrytemp, row["GRP"].ToString());
 
 		private void CreateTempIdxSql()
 		{
-			// Built once per instance; later calls keep the first value.
+			// Built once for the received cards; Reset clears it when new cards arrive.
 			if (idsql != null) return;
 			// With no card ids the queries have no WHERE clause and cover every record.
 			if (c.Indexes == null) { idsql = string.Empty; return; }
