@@ -127,6 +127,10 @@ namespace EvreMex.Plugin.Host
         private void SendCards()
         {
             int[] ids = cards.SelectedItems.Cast<ListViewItem>().Select(i => (int)i.Tag).ToArray();
+            if (ids.Length == 0)
+            {
+                return;
+            }
             foreach (IVVReceivable r in Receivables)
             {
                 IEnumerable<Form> forms = open.Where(f => f.GetType() == r.FormType);
