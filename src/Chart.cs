@@ -229,7 +229,8 @@ namespace EvreMex.Plugin.Chart
 
 
 		/// <summary>
-		/// Runs on the BackgroundWorker. Each field returns early once e.Cancel is set.
+		/// Runs on the BackgroundWorker. Each field returns early, as cancelled, once Back asks the
+		/// worker to stop.
 		/// </summary>
 		void OnDoWorkCalc(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
@@ -295,7 +296,7 @@ string.Format(gettime_function, "YEAR", this.c.Date1Name); break;
 		labeldata = new Dictionary<int, string>();
 		
 			for (int maxidx = 0; maxidx < this.c.FieldData.Length; maxidx++) {
-				if (e.Cancel) return;
+				if (e.Cancel = w.CancellationPending) return;
 				FieldData fdata = this.c.FieldData[maxidx];
 int serieIdx;
 				if (!string.IsNullOrEmpty(commandgrp)) {
@@ -439,7 +440,7 @@ string command_formatText = "SELECT CAST({0} AS {1}) FROM {2}{3}";
 				avgP = new double[maxidx];
 				if (iwc.Equals(IndiTallyWay.StandardScore)) avgS = new double[maxidx];
 				for (var i = 0; i < maxidx; i++) {
-					if (e.Cancel) return;
+					if (e.Cancel = w.CancellationPending) return;
 					if (iwc.Equals(IndiTallyWay.Percentage)) {
 						avgP[i] = Calc(this.c.FieldData[i].fdata.fieldname, "SUM({0})");
 					} else {//標準偏差＋平均
@@ -469,7 +470,7 @@ Dictionary<DBAttrType, string> Raf = this.table.GetAttributedParts(DBAttrType.Ti
 var f = this.c.FieldData[i].fdata.fieldname;
 				double dat;
 				foreach (var idx in this.tempidx) {
-					if (e.Cancel) return;
+					if (e.Cancel = w.CancellationPending) return;
 					switch (iwc) {
 						case IndiTallyWay.Percentage://パーセントの場合
 							// Share of the field total over the selected records. With values 2,

@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
+using EvreMex.Plugin;
 using EvreMex.Plugin.Chart;
 using Xunit;
 
@@ -7,16 +9,7 @@ public class CalcTests
 {
     private static double[][] Points(Series s)
     {
-        return s.Points.Select(p => new[] { System.Convert.ToDouble(p.XValue), p.YValue }).ToArray();
-    }
-
-    [Fact]
-    public void ChartFormListsTheNumericFieldsByAlias()
-    {
-        using (var w = new Wizard())
-        {
-            Assert.Equal(new[] { "Price", "Weight", "Stock" }, w.Form.FieldList.Select(f => f.aliasname));
-        }
+        return s.Points.Select(p => new[] { Convert.ToDouble(p.XValue), Math.Round(p.YValue, 2) }).ToArray();
     }
 
     [Fact]
@@ -45,6 +38,73 @@ public class CalcTests
             Assert.True(w.Page<ChartTypeCtrl>().Visible);
             w.Tally("rdoMonth", "rdoSum");
             Assert.Equal(new[] { new[] { 1.0, 80 } }, Points(w.Page<CalcCtrl>().Series[0]));
+        }
+    }
+
+    [Fact]
+    public void AllCardsTallyIsOneSeriesNamedAfterTheWay()
+    {
+        using (var w = new Wizard())
+        {
+            w.Form.ReceiveCard(new[] { 1, 2 });
+            w.Tally("rdoAllCards", "rdoMax");
+
+            Series only = w.Page<CalcCtrl>().Series.Single();
+            Assert.Equal("Maximum", only.Name);
+            Assert.Equal(new object[] { "Price", "Weight", "Stock" }, only.Points.Select(p => p.XValue));
+            Assert.Equal(new[] { 120, 1.2, 40 }, only.Points.Select(p => p.YValue));
+        }
+    }
+
+    [Fact]
+    public void PercentageIsTheShareOfTheReceivedCardsTotalLabelledByTitle()
+    {
+        using (var w = new Wizard())
+        {
+            w.Form.ReceiveCard(new[] { 1, 2, 3 });
+            w.Tally("rdoIndiCard", "rdoPercent");
+
+            Assert.Equal(new[] { new[] { 1.0, 24 }, new[] { 2.0, 16 }, new[] { 3.0, 60 } }, Points(w.Page<CalcCtrl>().Series[0]));
+            Assert.Equal(new[] { "Apple", "Banana", "Cherry" }, w.Page<CalcCtrl>().LabelData.Values);
+        }
+    }
+
+    [Fact]
+    public void StandardScoreUsesTheSampleDeviationAndIdsLabelCardsWithoutTitle()
+    {
+        using (var w = new Wizard(new HeldTable(DBAttrType.TitleField)))
+        {
+            w.Form.ReceiveCard(new[] { 1, 2, 3 });
+            w.Tally("rdoIndiCard", "rdoSScore");
+
+            // Weights 0.5, 1.2 and 0.2 (an INTEGER field's AVG is truncated by Firebird).
+            double[] x = { 0.5, 1.2, 0.2 };
+            double mean = x.Average(), sd = Math.Sqrt(x.Sum(v => Math.Pow(v - mean, 2)) / 2);
+            Assert.Equal(x.Select(v => Math.Round(10 * (v - mean) / sd + 50, 2)), Points(w.Page<CalcCtrl>().Series[1]).Select(p => p[1]));
+            Assert.Equal(new[] { "1", "2", "3" }, w.Page<CalcCtrl>().LabelData.Values);
+        }
+    }
+
+    [Fact]
+    public void BackOnTheCalculationPageCancelsIt()
+    {
+        var table = new HeldTable();
+        using (var w = new Wizard(table))
+        {
+            w.Click<ChartTypeCtrl>("btnNext");
+            w.Click<TargetFieldCtrl>("btnNext");
+            table.Gate.Reset();
+            w.Click<TallyCtrl>("btnNext");
+            w.Click<CalcCtrl>("btnBack");
+            table.Gate.Set();
+            while (w.Page<CalcCtrl>().w.IsBusy)
+            {
+                Wizard.Pump();
+            }
+            Wizard.Pump();
+
+            Assert.True(w.Page<TallyCtrl>().Visible);
+            Assert.Empty(w.Form.Controls.OfType<ChartDesignCtrl>());
         }
     }
 }

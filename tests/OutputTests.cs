@@ -21,7 +21,7 @@ public class OutputTests
             {
                 string file = Path.Combine(folder, e.Item1);
                 File.Delete(file);
-                Wizard.Answer("notitle.png", file, "Save");
+                Wizard.Answer("notitle.png", "Save", file);
                 w.Form.OnClickSave(false);
                 Assert.Equal(e.Item2, BitConverter.ToString(File.ReadAllBytes(file), 0, 2).Replace("-", ""));
             }

@@ -28,12 +28,21 @@ public class Wizard : IDisposable
 
     public readonly ChartForm Form;
 
-    public Wizard(string table = "CARDS")
+    public Wizard(IFirebirdTable table = null)
     {
         // Application.Run installs this context in the host; BackgroundWorker completions post to it.
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        Form = (ChartForm)new ChartPlugin().CreateVVForm(new TreeNode("sample"), Sample.CreateIFirebirdTable(table));
+        Form = (ChartForm)new ChartPlugin().CreateVVForm(new TreeNode("sample"), table ?? Sample.CreateIFirebirdTable("CARDS"));
         Form.Show();
+    }
+
+    public static void Pump()
+    {
+        for (int i = 0; i < 10; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
     }
 
     public T Page<T>() where T : Control
@@ -92,23 +101,26 @@ public class Wizard : IDisposable
     }
 
     /// <summary>
-    /// Answers the next modal dialog that offers the given text: types the answer in its place
-    /// and presses the dialog's button, after a wait (Mono's file dialog is still filling its
-    /// view when it first shows).
+    /// Answers the next modal dialog that shows the given text, as its caption or in a box: types
+    /// the answer in the box, if one is given, and presses the dialog's button. It waits first:
+    /// Mono's file dialog is still filling its view when it shows.
     /// </summary>
-    public static void Answer(string offered, string answer, string button)
+    public static void Answer(string offered, string button, string answer = null)
     {
         var timer = new System.Windows.Forms.Timer { Interval = 1500 };
         timer.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                Control box = Descendants(f).FirstOrDefault(c => c.Text == offered && !(c is Button));
+                Control box = new[] { f }.Concat(Descendants(f)).FirstOrDefault(c => c.Text == offered && !(c is Button));
                 Button press = Descendants(f).OfType<Button>().FirstOrDefault(b => b.Text == button);
                 if (box != null && press != null)
                 {
                     timer.Dispose();
-                    box.Text = answer;
+                    if (answer != null)
+                    {
+                        box.Text = answer;
+                    }
                     press.PerformClick();
                     return;
                 }
@@ -126,4 +138,33 @@ public class Wizard : IDisposable
     {
         Form.Dispose();
     }
+}
+
+/// <summary>
+/// A sample table through the host's interfaces, with some attributes hidden and its queries
+/// held back until Gate is set.
+/// </summary>
+public class HeldTable : IFirebirdTable, IFirebird
+{
+    private readonly IFirebirdTable table;
+    private readonly DBAttrType hidden;
+    public readonly ManualResetEvent Gate = new ManualResetEvent(true);
+
+    public HeldTable(DBAttrType hidden = 0)
+    {
+        table = Wizard.Sample.CreateIFirebirdTable("CARDS");
+        this.hidden = hidden;
+    }
+
+    public string TableName { get { return table.TableName; } }
+    public string EditPath { get { return table.EditPath; } }
+    public IFirebird IFirebird { get { return this; } }
+    public FbFieldData[] GetTableFields() { return table.GetTableFields(); }
+    public string GetAliasName(string fieldname) { return table.GetAliasName(fieldname); }
+    public System.Collections.Generic.Dictionary<DBAttrType, string> GetAttributedParts(DBAttrType types) { return table.GetAttributedParts(types & ~hidden); }
+    public string GetReferenceComboTableName(string fieldname) { return table.GetReferenceComboTableName(fieldname); }
+    public IFbResult EnumIndexes() { return table.EnumIndexes(); }
+    public IFirebirdTable CreateIFirebirdTable(string tablename) { return Wizard.Sample.CreateIFirebirdTable(tablename); }
+    public IFbResult ExecCommand(string sql) { Gate.WaitOne(); return Wizard.Sample.ExecCommand(sql); }
+    public object ExecScalar(string sql) { Gate.WaitOne(); return Wizard.Sample.ExecScalar(sql); }
 }
