@@ -277,9 +277,9 @@ namespace System.Windows.Forms
             int n1 = indexes.Count;
             int n2 = dropindex;
 
-            // Items below the slot are read from the live selection, last first, and each is
-            // inserted at the slot. Live indices already include the shift from earlier moves, and
-            // each insert goes before the previous one, so the order is kept.
+            // Items below the slot are taken from the snapshot, last first, and each is inserted
+            // at the slot. Each insert shifts the items still to move down by one, and goes before
+            // the previous one, so the order is kept.
             i = indexes.Count - 1;
             val = indexes[i];
 
@@ -294,7 +294,7 @@ namespace System.Windows.Forms
                 if (--i < 0)
                     break;
 
-                val = indexes[i];
+                val = array[i] + (array.Length - 1 - i);
             }
 
             //以前のアイテムを挿入
