@@ -237,8 +237,8 @@ namespace EvreMex.Plugin.Chart
 					scl = pnlResult.HorizontalScroll.Value + (-(Control.MousePosition.X - lastpos.X)*2);
 					if(scl < pnlResult.HorizontalScroll.Minimum){
 						scl = pnlResult.HorizontalScroll.Minimum;
-					}else if(pnlResult.HorizontalScroll.Maximum - pnlResult.ClientSize.Width < scl){
-						scl = pnlResult.HorizontalScroll.Maximum - pnlResult.ClientSize.Width;
+					}else if(pnlResult.HorizontalScroll.Maximum - pnlResult.HorizontalScroll.LargeChange + 1 < scl){
+						scl = pnlResult.HorizontalScroll.Maximum - pnlResult.HorizontalScroll.LargeChange + 1;
 					}
 					pnlResult.HorizontalScroll.Value = scl;
 					// The chart is moved by hand so its position stays in step with the scrollbar
@@ -251,8 +251,8 @@ namespace EvreMex.Plugin.Chart
 					scl = pnlResult.VerticalScroll.Value + (-(Control.MousePosition.Y - lastpos.Y)*2);
 					if(scl < pnlResult.VerticalScroll.Minimum){
 						scl = pnlResult.VerticalScroll.Minimum;
-					}else if(pnlResult.VerticalScroll.Maximum - pnlResult.ClientSize.Height < scl){
-						scl = pnlResult.VerticalScroll.Maximum - pnlResult.ClientSize.Height;
+					}else if(pnlResult.VerticalScroll.Maximum - pnlResult.VerticalScroll.LargeChange + 1 < scl){
+						scl = pnlResult.VerticalScroll.Maximum - pnlResult.VerticalScroll.LargeChange + 1;
 					}
 					pnlResult.VerticalScroll.Value = scl;
 					chart.Top = -scl;
