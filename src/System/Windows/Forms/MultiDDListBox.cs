@@ -70,6 +70,9 @@ namespace System.Windows.Forms
                 Rectangle rc = new Rectangle(e.X - SystemInformation.DragSize.Width / 2, e.Y - SystemInformation.DragSize.Height / 2, SystemInformation.DragSize.Width, SystemInformation.DragSize.Height);
                 if (!rc.Contains(this.mousepos) && this.SelectedItems.Count > 0)
                 {
+                    // Ends the list box's own drag selection first, which Mono's list box would
+                    // otherwise go on extending under the pointer while the items are dragged.
+                    base.OnMouseUp(e);
                     // The list box itself is the drag data, so OnDragEnter accepts only drags from
                     // this same instance.
                     this.DoDragDrop(this, DragDropEffects.Move);
