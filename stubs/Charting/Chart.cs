@@ -179,16 +179,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>
-        /// The points on a category axis: a numeric X is the position, any other X takes the next
-        /// position and becomes its label. Columns or bars for the bar kinds, else a line.
+        /// The points on a category axis: a numeric X is the position, any other X takes the series'
+        /// next position and becomes its label. Columns or bars for the bar kinds, else a line.
         /// </summary>
         private void DrawAxes(Graphics g, Rectangle plot, SeriesChartType kind)
         {
             var labels = new Dictionary<double, string>();
             var positions = new List<double[]>();
-            double next = 1;
             foreach (Series s in Series)
             {
+                double next = 1;
                 var xs = new double[s.Points.Count];
                 for (int i = 0; i < xs.Length; i++)
                 {
