@@ -36,6 +36,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Legends = new Collection<Legend>();
             Palette = ChartColorPalette.BrightPastel;
             Printing = new PrintingManager(this);
+            ResizeRedraw = true;
         }
 
         public Collection<Title> Titles { get; private set; }
@@ -96,7 +97,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>
         /// Draws the chart into bounds: the one drawing behind the control, SaveImage and printing.
         /// </summary>
-        internal void Draw(Graphics g, Rectangle bounds)
+        private void Draw(Graphics g, Rectangle bounds)
         {
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.FillRectangle(Brushes.White, bounds);
