@@ -20,7 +20,15 @@ public class PageTests
     {
         foreach (string name in names)
         {
-            Find<ButtonBase>(page, name).GetType().GetProperty("Checked").SetValue(Find<ButtonBase>(page, name), true);
+            var box = Find<ButtonBase>(page, name) as CheckBox;
+            if (box != null)
+            {
+                box.Checked = true;
+            }
+            else
+            {
+                Find<RadioButton>(page, name).Checked = true;
+            }
         }
     }
 
