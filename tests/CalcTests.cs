@@ -42,6 +42,20 @@ public class CalcTests
     }
 
     [Fact]
+    public void CategoryTallyOfReceivedCardsIsTitledByTheReferenceTable()
+    {
+        using (var w = new Wizard())
+        {
+            w.Form.ReceiveCard(new[] { 1, 2, 3, 4, 7 });
+            w.Tally("rdoCategory", "rdoSum");
+
+            Series price = w.Page<CalcCtrl>().Series[0];
+            Assert.Equal(new object[] { "Books", "Fruit", "Tools" }, price.Points.Select(p => p.XValue));
+            Assert.Equal(new double[] { 700, 500, 950 }, price.Points.Select(p => p.YValue));
+        }
+    }
+
+    [Fact]
     public void AllCardsTallyIsOneSeriesNamedAfterTheWay()
     {
         using (var w = new Wizard())
@@ -77,7 +91,7 @@ public class CalcTests
             w.Form.ReceiveCard(new[] { 1, 2, 3 });
             w.Tally("rdoIndiCard", "rdoSScore");
 
-            // Weights 0.5, 1.2 and 0.2 (an INTEGER field's AVG is truncated by Firebird).
+            // Weights 0.5, 1.2 and 0.2.
             double[] x = { 0.5, 1.2, 0.2 };
             double mean = x.Average(), sd = Math.Sqrt(x.Sum(v => Math.Pow(v - mean, 2)) / 2);
             Assert.Equal(x.Select(v => Math.Round(10 * (v - mean) / sd + 50, 2)), Points(w.Page<CalcCtrl>().Series[1]).Select(p => p[1]));

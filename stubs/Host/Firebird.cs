@@ -31,29 +31,30 @@ namespace EvreMex.Plugin.Host
         public static FbDatabase Open(string path, string scriptPath)
         {
             path = System.IO.Path.GetFullPath(path);
-            string cs = new FbConnectionStringBuilder
+            var builder = new FbConnectionStringBuilder
             {
                 Database = path,
                 ServerType = FbServerType.Embedded,
                 ClientLibrary = "libfbclient.so.2",
                 UserID = "SYSDBA",
                 Charset = "UTF8",
-            }.ToString();
-            bool create = !File.Exists(path);
-            if (create)
+            };
+            if (!File.Exists(path))
             {
-                FbConnection.CreateDatabase(cs);
+                FbConnection.CreateDatabase(builder.ToString());
+                using (var connection = new FbConnection(builder.ToString()))
+                {
+                    connection.Open();
+                    var script = new FbScript(File.ReadAllText(scriptPath));
+                    script.Parse();
+                    var batch = new FbBatchExecution(connection);
+                    batch.AppendSqlStatements(script);
+                    batch.Execute();
+                }
             }
-            var db = new FbDatabase(path, cs);
-            if (create)
-            {
-                var script = new FbScript(File.ReadAllText(scriptPath));
-                script.Parse();
-                var batch = new FbBatchExecution(db.connection);
-                batch.AppendSqlStatements(script);
-                batch.Execute();
-            }
-            return db;
+            // The plug-in's SQL expects dialect 1 (an unqualified ID in a join, AVG of an integer).
+            builder.Dialect = 1;
+            return new FbDatabase(path, builder.ToString());
         }
 
         public string[] TableNames()
@@ -240,7 +241,7 @@ namespace EvreMex.Plugin.Host
 
         public IFbResult EnumIndexes()
         {
-            return db.Query("SELECT ID FROM \"" + TableName + "\" ORDER BY ID");
+            return db.Query("SELECT ID FROM " + TableName + " ORDER BY ID");
         }
 
         private string First(string sql, params object[] values)
