@@ -22,6 +22,8 @@ namespace EvreMex.Plugin.Chart
         private CalcCtrl ctrl_calc;
         private ChartDesignCtrl ctrl_design;
         private ResultCtrl ctrl_result;
+        // Next was pressed on the tally page while the calculation stopped by Back was still busy.
+        private bool recalc;
 
         #region プロパティ
 
@@ -213,14 +215,15 @@ namespace EvreMex.Plugin.Chart
                 ctrl_calc.Reset();
             }
 
-            ctrl_charttype.Visible = true;
             // current_ctrl is null until the first Next. In that case the chart type page is
-            // already the visible page and nothing else needs hiding.
+            // already the visible page and nothing else needs hiding. The chart type page is shown
+            // last, as it may itself be current_ctrl.
             if (current_ctrl != null)
             {
                 current_ctrl.Visible = false;
                 current_ctrl = ctrl_charttype;
             }
+            ctrl_charttype.Visible = true;
         }
         #endregion
 
@@ -370,16 +373,24 @@ namespace EvreMex.Plugin.Chart
                 this.ctrl_calc.Visible = true;
             }
             // BackgroundWorker throws if RunWorkerAsync is called while it is still busy. It runs
-            // again on every visit, so new cards or tally choices are recalculated.
-            this.ctrl_calc.w.RunWorkerAsync();
+            // again on every visit, so new cards or tally choices are recalculated. A run still
+            // stopping after Back is started again by OnCalcComplete when it ends.
+            if (this.ctrl_calc.w.IsBusy)
+            {
+                this.recalc = true;
+            }
+            else
+            {
+                this.ctrl_calc.w.RunWorkerAsync();
+            }
             this.current_ctrl = this.ctrl_calc;
             this.ctrl_tally.Visible = false;
         }
 
         private void OnClickCalcBack(object sender, EventArgs e)
         {
-            // CancelAsync only requests a stop. When the run ends as cancelled, OnCalcComplete
-            // keeps the previous series and does not leave the tally page.
+            // CancelAsync only requests a stop. When the run ends after it, OnCalcComplete keeps
+            // the previous series and does not leave the tally page.
             this.ctrl_calc.w.CancelAsync();
             this.ctrl_tally.Visible = true;
             this.current_ctrl = this.ctrl_tally;
@@ -388,8 +399,27 @@ namespace EvreMex.Plugin.Chart
 
         private void OnCalcComplete(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            // A run that Back left, even one that had just finished, does not leave the page the
+            // user is on. If Next was pressed again meanwhile, it runs again with the new choices.
+            if (e.Cancelled || this.recalc || this.current_ctrl != this.ctrl_calc)
             {
+                if (this.recalc && this.current_ctrl == this.ctrl_calc)
+                {
+                    this.ctrl_calc.w.RunWorkerAsync();
+                }
+                this.recalc = false;
+                return;
+            }
+            // A failed calculation is reported and returns to the tally page.
+            if (e.Error != null)
+            {
+                MessageBox.Show(
+                    this,
+                    e.Error.Message,
+                    EvreMex.Plugin.Chart.Properties.Resources.strPluginName,
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+                OnClickCalcBack(this, EventArgs.Empty);
                 return;
             }
 

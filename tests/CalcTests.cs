@@ -36,6 +36,10 @@ public class CalcTests
 
             w.Form.ReceiveCard(new[] { 2 });
             Assert.True(w.Page<ChartTypeCtrl>().Visible);
+            w.Click<ChartTypeCtrl>("btnNext");
+            w.Click<TargetFieldCtrl>("btnBack");
+            w.Form.ReceiveCard(new[] { 2 });
+            Assert.True(w.Page<ChartTypeCtrl>().Visible);
             w.Tally("rdoMonth", "rdoSum");
             Assert.Equal(new[] { new[] { 1.0, 80 } }, Points(w.Page<CalcCtrl>().Series[0]));
         }
@@ -111,11 +115,50 @@ public class CalcTests
             w.Click<TallyCtrl>("btnNext");
             w.Click<CalcCtrl>("btnBack");
             table.Gate.Set();
-            while (w.Page<CalcCtrl>().w.IsBusy)
-            {
-                Wizard.Pump();
-            }
+            Finish(w);
+            Assert.True(w.Page<TallyCtrl>().Visible);
+            Assert.Empty(w.Form.Controls.OfType<ChartDesignCtrl>());
+
+            // Back after the run has ended but before its completion has come in.
+            w.Click<TallyCtrl>("btnNext");
+            System.Threading.Thread.Sleep(1000);
+            w.Click<CalcCtrl>("btnBack");
+            Finish(w);
+            Assert.True(w.Page<TallyCtrl>().Visible);
+            Assert.Empty(w.Form.Controls.OfType<ChartDesignCtrl>());
+
+            // Next again while the stopped run is still busy runs it anew with the new choices.
+            table.Gate.Reset();
+            w.Click<TallyCtrl>("btnNext");
+            w.Click<CalcCtrl>("btnBack");
+            w.Check<TallyCtrl>("rdoAllCards");
+            table.Gate.Set();
+            w.Calculate();
+            Assert.Equal("Sum", w.Page<CalcCtrl>().Series.Single().Name);
+            Assert.False(w.Page<TallyCtrl>().Visible);
+        }
+    }
+
+    private static void Finish(Wizard w)
+    {
+        while (w.Page<CalcCtrl>().w.IsBusy)
+        {
             Wizard.Pump();
+        }
+        Wizard.Pump();
+    }
+
+    [Fact]
+    public void AFailedCalculationIsShownAndGoesBackToTheTallyPage()
+    {
+        var table = new HeldTable { Fault = "Connection lost" };
+        using (var w = new Wizard(table))
+        {
+            w.Click<ChartTypeCtrl>("btnNext");
+            w.Click<TargetFieldCtrl>("btnNext");
+            Wizard.Answer("Chart", "OK");
+            w.Click<TallyCtrl>("btnNext");
+            Finish(w);
 
             Assert.True(w.Page<TallyCtrl>().Visible);
             Assert.Empty(w.Form.Controls.OfType<ChartDesignCtrl>());

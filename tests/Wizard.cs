@@ -141,14 +141,15 @@ public class Wizard : IDisposable
 }
 
 /// <summary>
-/// A sample table through the host's interfaces, with some attributes hidden and its queries
-/// held back until Gate is set.
+/// A sample table through the host's interfaces, with some attributes hidden, its queries held
+/// back until Gate is set, and failing with Fault when that is given.
 /// </summary>
 public class HeldTable : IFirebirdTable, IFirebird
 {
     private readonly IFirebirdTable table;
     private readonly DBAttrType hidden;
     public readonly ManualResetEvent Gate = new ManualResetEvent(true);
+    public string Fault;
 
     public HeldTable(DBAttrType hidden = 0)
     {
@@ -165,6 +166,6 @@ public class HeldTable : IFirebirdTable, IFirebird
     public string GetReferenceComboTableName(string fieldname) { return table.GetReferenceComboTableName(fieldname); }
     public IFbResult EnumIndexes() { return table.EnumIndexes(); }
     public IFirebirdTable CreateIFirebirdTable(string tablename) { return Wizard.Sample.CreateIFirebirdTable(tablename); }
-    public IFbResult ExecCommand(string sql) { Gate.WaitOne(); return Wizard.Sample.ExecCommand(sql); }
+    public IFbResult ExecCommand(string sql) { Gate.WaitOne(); if (Fault != null) throw new InvalidOperationException(Fault); return Wizard.Sample.ExecCommand(sql); }
     public object ExecScalar(string sql) { Gate.WaitOne(); return Wizard.Sample.ExecScalar(sql); }
 }
