@@ -341,6 +341,9 @@ serieIdx = 0;
 						if (!row.ContainsKey("GRP")) {
 							row["GRP"] = fdata.aliasname;
 						}
+						// Records with no group value, such as no date, fall in no group, as the
+						// category join leaves out records with no category.
+						if (row["GRP"] == null) continue;
 int innertrytemp;
 // Only group values that parse as integers get a label. Non-numeric category titles are plotted
 // but get no label entry.
@@ -348,8 +351,9 @@ if (int.TryParse(row["GRP"].ToString(), out innertrytemp) && !labeldata.Contains
 labeldata.Add(innertrytemp, row["GRP"].ToString());
 }
 						// The unboxing needs RES to be a boxed double, which is why every query
-						// casts to ChartPlugin.STR_DOUBLE.
-						series[serieIdx].Points.AddXY(row["GRP"], (double)row["RES"]);
+						// casts to ChartPlugin.STR_DOUBLE. A group whose values are all null gives
+						// null, which counts as 0 as in Calc.
+						series[serieIdx].Points.AddXY(row["GRP"], row["RES"] is double ? (double)row["RES"] : 0);
 					}
 				} finally {
 					if (result != null) result.Close();

@@ -19,9 +19,10 @@ public class CalcTests
         {
             w.Tally("rdoMonth", "rdoSum");
 
+            // Card 13 of July has no numbers; card 14 has no date, so no month.
             Series[] series = w.Page<CalcCtrl>().Series;
             Assert.Equal(new[] { "Price", "Weight", "Stock" }, series.Select(s => s.Name));
-            Assert.Equal(new[] { new[] { 1.0, 900 }, new[] { 2.0, 2950 }, new[] { 3.0, 1510 }, new[] { 6.0, 7570 } }, Points(series[0]));
+            Assert.Equal(new[] { new[] { 1.0, 900 }, new[] { 2.0, 2950 }, new[] { 3.0, 1510 }, new[] { 6.0, 7570 }, new[] { 7.0, 0 } }, Points(series[0]));
         }
     }
 
