@@ -464,6 +464,8 @@ namespace EvreMex.Plugin.Chart
 				this.chart.Left = (this.pnlResult.ClientSize.Width - x) / 2;
 				scl_x = false;
 			}else{
+				// Back in step with the scroll bar, from a centred offset too.
+				this.chart.Left = -this.pnlResult.HorizontalScroll.Value;
 				scl_x = true;
 			}
 			
@@ -471,6 +473,7 @@ namespace EvreMex.Plugin.Chart
 				this.chart.Top = (this.pnlResult.ClientSize.Height - y) / 2;
 				scl_y = false;
 			}else{
+				this.chart.Top = -this.pnlResult.VerticalScroll.Value;
 				scl_y = true;
 			}
 		}

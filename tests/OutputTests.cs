@@ -34,9 +34,13 @@ public class OutputTests
             Assert.Equal(3, chart.Series.Count);
 
             ResultCtrl page = w.Page<ResultCtrl>();
+            Wizard.Find<NumericUpDown>(page, "numX").Value = 300;
+            w.Click<ResultCtrl>("btnResize");
+            Assert.Equal(35, chart.Left);
             Wizard.Find<NumericUpDown>(page, "numX").Value = 800;
             w.Click<ResultCtrl>("btnResize");
             Assert.Equal(new Size(800, 250), chart.Size);
+            Assert.Equal(0, chart.Left);
 
             Wizard.Pump();
             Point start = chart.PointToScreen(new Point(100, 100));
