@@ -60,7 +60,12 @@ public class PageTests
 
     private static void Drop(MultiDDListBox list, int slot)
     {
-        typeof(MultiDDListBox).GetMethod("MoveSelection", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { slot });
+        Send(list, "MoveSelection", slot);
+    }
+
+    private static void Send(MultiDDListBox list, string method, object argument)
+    {
+        typeof(MultiDDListBox).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new[] { argument });
     }
 
     [Fact]
@@ -101,6 +106,27 @@ public class PageTests
         Drop(list, 2);
         Assert.Equal("BAECD", Items(list));
         Assert.Equal(new[] { 1, 2 }, list.SelectedIndices.Cast<int>());
+
+        list = List(0, 1, 3);
+        Drop(list, 2);
+        Assert.Equal("ABDCE", Items(list));
+        Assert.Equal(new[] { 0, 1, 2 }, list.SelectedIndices.Cast<int>());
+
+        list = List(1, 3, 4);
+        Drop(list, 2);
+        Assert.Equal("ABDEC", Items(list));
+        Assert.Equal(new[] { 1, 2, 3 }, list.SelectedIndices.Cast<int>());
+
+        // A drag that passes the blank area below the last item and comes back drops where it ends.
+        list = List(4);
+        list.Height = 200;
+        foreach (int y in new[] { list.GetItemRectangle(4).Bottom + 20, list.GetItemRectangle(1).Top + 2 })
+        {
+            Cursor.Position = list.PointToScreen(new Point(5, y));
+            Send(list, "OnQueryContinueDrag", new QueryContinueDragEventArgs(1, false, DragAction.Continue));
+        }
+        Send(list, "OnDragDrop", new DragEventArgs(new DataObject(list), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+        Assert.Equal("AEBCD", Items(list));
 
         list = List(1, 3);
         list.ShiftSelection(1);

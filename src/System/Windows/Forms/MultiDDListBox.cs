@@ -126,7 +126,9 @@ namespace System.Windows.Forms
                     Rectangle rc;
 
                     //現在表示している部分を消す
-                    if (lsindex >= 0)
+                    // The slot after the last item has no item rectangle of its own, so leaving
+                    // it repaints the whole list.
+                    if (lsindex >= 0 && lsindex < this.Items.Count)
                     {
                         rc = this.GetItemRectangle(lsindex);
                         // This 4-pixel band covers the marker drawn from Y-2 to Y+1.
@@ -282,12 +284,13 @@ namespace System.Windows.Forms
 
             // Items below the slot are taken from the snapshot, last first, and each is inserted
             // at the slot. Each insert shifts the items still to move down by one, and goes before
-            // the previous one, so the order is kept.
+            // the previous one, so the order is kept. Whether an item lies below the slot is read
+            // from the snapshot, as items above it do not shift.
             i = indexes.Count - 1;
             val = indexes[i];
 
             //以降のアイテムを挿入
-            while (val > dropindex)
+            while (array[i] > dropindex)
             {
                 //移動させる
                 item = items[val];
@@ -305,7 +308,8 @@ namespace System.Windows.Forms
             i = 0;
             val = array[i];
 
-            while (val < n2)
+            // The snapshot tells the items above the slot from those already moved from below.
+            while (array[i] < n2)
             {
                 //移動させる
                 item = items[val];
