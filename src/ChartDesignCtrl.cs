@@ -94,7 +94,7 @@ namespace EvreMex.Plugin.Chart
             cw = this.pnlCustomColor.ClientSize.Width - 1;
 
             // Panel+VScrollの縦幅
-            ttlh = 20 * chartform.FieldData.Length;
+            ttlh = 20 * (chartform.TallyGroup == TallyGroup.All ? 1 : chartform.FieldData.Length);
             // Rows are 20 pixels each. When they exceed the visible height the outer panel
             // scrolls, so the inner panel is narrowed by the scroll bar width. For example, 10
             // fields need 200 pixels.

@@ -188,7 +188,7 @@ namespace ColorSelectorComponent
             rt.X = rt.Y = box_margin;
             rt.Width = box_size * 16;
             rt.Height = box_size;
-            g.FillRectangle(new SolidBrush(SystemColors.InactiveBorder), rt);
+            using (Brush b = new SolidBrush(SystemColors.InactiveBorder)) g.FillRectangle(b, rt);
 
             // The second block starts one pixel below the strip plus another margin, which matches
             // the Y used in GetRectFromColorPos for positions 16 and up.
@@ -200,7 +200,7 @@ namespace ColorSelectorComponent
             // Eight rows fit 128 boxes, so colours past index 143 would be drawn outside this
             // background and below the client area.
             rt.Height = box_size * 8;
-            g.FillRectangle(new SolidBrush(SystemColors.InactiveBorder), rt);
+            using (Brush b = new SolidBrush(SystemColors.InactiveBorder)) g.FillRectangle(b, rt);
 
             //write default color
             Rectangle cr;
@@ -210,7 +210,7 @@ namespace ColorSelectorComponent
                 // Shrinking by one pixel leaves a one-pixel border of background around each
                 // colour for DrawFocus to draw on.
                 cr.Inflate(-1, -1);
-                g.FillRectangle(new SolidBrush(colors[i]), cr);
+                using (Brush b = new SolidBrush(colors[i])) g.FillRectangle(b, cr);
             }
             
 
@@ -453,6 +453,8 @@ namespace ColorSelectorComponent
             SizeF sz = g.MeasureString("6", f);
             g.DrawString("6", f, b, rt.Left + (rt.Width - sz.Width) / 2, 2 + rt.Top + (rt.Height - sz.Height) / 2);
             b.Dispose();
+            f.Dispose();
+            sf.Dispose();
 
             Pen p = new Pen(SystemColors.ControlDark);
             g.DrawLine(p, rt.X, rt.Top + 4, rt.X, rt.Bottom - 4);
