@@ -69,6 +69,12 @@ namespace EvreMex.Plugin.Chart
 
         public void OnClickSave(bool saveas)
         {
+            // ctrl_result is created only by OnClickDesignNext and stays null until the user has
+            // reached the result page; before that there is no chart to save or print.
+            if (ctrl_result == null)
+            {
+                return;
+            }
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = Resources.str_WebImageFilter + "|" + Resources.str_AllFilesFilter;
             dlg.FileName = "notitle.png";
@@ -101,13 +107,15 @@ namespace EvreMex.Plugin.Chart
                     break;
             }
 
-            // ctrl_result is created only by OnClickDesignNext and stays null until the user has
-            // reached the result page.
             ctrl_result.chart.SaveImage(dlg.FileName, format);
         }
 
         public void OnClickPrint()
         {
+            if (ctrl_result == null)
+            {
+                return;
+            }
             PrintForm pfm = new PrintForm(ctrl_result);
             pfm.ShowDialog();
         }

@@ -89,9 +89,17 @@ public class OutputTests
     {
         using (var w = new Wizard())
         {
+            string folder = Path.GetDirectoryName(Wizard.Sample.Path);
+            // Before the result page there is no chart: nothing is asked or saved.
+            string early = Path.Combine(folder, "early.png");
+            using (Wizard.Answer("notitle.png", "Save", early))
+            {
+                w.Form.OnClickSave(false);
+            }
+            Assert.False(File.Exists(early));
+
             w.Tally("rdoMonth", "rdoSum");
             w.Result();
-            string folder = Path.GetDirectoryName(Wizard.Sample.Path);
             var expected = new[] { Tuple.Create("chart.JPG", "FFD8"), Tuple.Create("chart.gif", "4749"), Tuple.Create("chart.bmp", "424D"), Tuple.Create("chart.txt", "8950") };
             foreach (var e in expected)
             {
@@ -109,6 +117,8 @@ public class OutputTests
     {
         using (var w = new Wizard())
         {
+            // Before the result page there is no chart to print.
+            w.Form.OnClickPrint();
             w.Tally("rdoMonth", "rdoSum");
             var form = new PrintForm(w.Result());
             PrintDocument document = form.chart.Printing.PrintDocument;

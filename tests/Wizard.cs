@@ -103,9 +103,10 @@ public class Wizard : IDisposable
     /// <summary>
     /// Answers the next modal dialog that shows the given text, as its caption or in a box: types
     /// the answer in the box, if one is given, and presses the dialog's button. It waits first:
-    /// Mono's file dialog is still filling its view when it shows.
+    /// Mono's file dialog is still filling its view when it shows. Disposing the returned timer
+    /// stops the wait.
     /// </summary>
-    public static void Answer(string offered, string button, string answer = null)
+    public static System.Windows.Forms.Timer Answer(string offered, string button, string answer = null)
     {
         var timer = new System.Windows.Forms.Timer { Interval = 1500 };
         timer.Tick += (s, e) =>
@@ -127,6 +128,7 @@ public class Wizard : IDisposable
             }
         };
         timer.Start();
+        return timer;
     }
 
     private static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
