@@ -68,7 +68,7 @@ namespace EvreMex.Plugin.Chart
         }
 
         /// <summary>
-        /// The utility is stored but not used in the code shown here.
+        /// The utility is stored but never used.
         /// </summary>
         public void GetUtility(IVVUtility u)
         {

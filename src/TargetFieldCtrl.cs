@@ -8,7 +8,7 @@ namespace EvreMex.Plugin.Chart
     public class TargetFieldCtrl : UserControl
     {
         /// <summary>
-        /// Stored but not read in the code shown here.
+        /// Stored but never read.
         /// </summary>
         private ChartForm c;
 
