@@ -176,7 +176,7 @@ namespace EvreMex.Plugin.Chart
 	/// </summary>
 	public class CalcCtrl : UserControl
 	{
-		private ChartForm c;
+		private ChartForm chartform;
 		private IFirebirdTable table;
 
 		/// <summary>
@@ -201,8 +201,8 @@ namespace EvreMex.Plugin.Chart
 
 		public CalcCtrl(ChartForm chartform)
 		{
-			c = chartform;
-			this.table = c.Table;
+			this.chartform = chartform;
+			this.table = chartform.Table;
 			InitializeComponent();
 			Reset();
 		}
@@ -215,7 +215,7 @@ namespace EvreMex.Plugin.Chart
 			// Clears the cached id list and card clause so the next run builds them again.
 			tempidx = null;
 			idsql = null;
-			allcards = (c.Indexes == null);
+			allcards = (chartform.Indexes == null);
 		}
 
 
@@ -234,13 +234,13 @@ namespace EvreMex.Plugin.Chart
 		/// </summary>
 		void OnDoWorkCalc(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			if (this.c.TallyGroup.Equals(TallyGroup.Individual)) {
+			if (this.chartform.TallyGroup.Equals(TallyGroup.Individual)) {
 				CalcIndividual(e); return;
 			}
 			CreateTempIdxSql();
 			//デフォルトの集計方法
 			string sumcalformat;
-			switch (c.GroupTallyWay) {
+			switch (chartform.GroupTallyWay) {
 				case GroupTallyWay.Average: sumcalformat = "AVG"; break;
 				case GroupTallyWay.Count: sumcalformat = "COUNT"; break;
 				case GroupTallyWay.Maximum: sumcalformat = "MAX"; break;
@@ -256,9 +256,9 @@ namespace EvreMex.Plugin.Chart
 			//日付けから年月日時を取得する関数
 			string gettime_function = "EXTRACT({0} FROM {1})";
 
-			switch (c.TallyGroup) {
+			switch (chartform.TallyGroup) {
 				case TallyGroup.Category:
-referenceTable = this.table.GetReferenceComboTableName(this.c.CategoryName);
+referenceTable = this.table.GetReferenceComboTableName(this.chartform.CategoryName);
 					if (null != referenceTable) {
 IFirebirdTable reftable = this.table.IFirebird.CreateIFirebirdTable(referenceTable);
 Dictionary<DBAttrType, string> Raf =
@@ -268,36 +268,36 @@ reftable.GetAttributedParts(DBAttrType.TitleField);
 							// Joins on the reference table's id column so the group shows its
 							// title, not the stored key.
 							inner_join_phrase = string.Format(" INNER JOIN {0} ON {1}.{2}={0}.{3} ",
-							referenceTable, this.table.TableName, this.c.CategoryName, ChartPlugin.STR_ID);
+							referenceTable, this.table.TableName, this.chartform.CategoryName, ChartPlugin.STR_ID);
 						}
 					}
 					// Falls back to the raw category column when there is no reference table or it
 					// has no title field.
 					if (string.IsNullOrEmpty(inner_join_phrase)) {
-						commandgrp = this.c.CategoryName;
+						commandgrp = this.chartform.CategoryName;
 					}
 					break;
 				case TallyGroup.Year: commandgrp =
-string.Format(gettime_function, "YEAR", this.c.Date1Name); break;
-				case TallyGroup.Month: commandgrp =  string.Format(gettime_function, "MONTH", this.c.Date1Name); break;
-				case TallyGroup.Day: commandgrp =  string.Format(gettime_function, "DAY", this.c.Date1Name); break;
-				case TallyGroup.Hour: commandgrp =  string.Format(gettime_function, "HOUR", this.c.Date1Name); break;
+string.Format(gettime_function, "YEAR", this.chartform.Date1Name); break;
+				case TallyGroup.Month: commandgrp =  string.Format(gettime_function, "MONTH", this.chartform.Date1Name); break;
+				case TallyGroup.Day: commandgrp =  string.Format(gettime_function, "DAY", this.chartform.Date1Name); break;
+				case TallyGroup.Hour: commandgrp =  string.Format(gettime_function, "HOUR", this.chartform.Date1Name); break;
 			}
 			string groupby = string.Empty;
 //Chart区画を複数作るかどうかの判断
 			if (!string.IsNullOrEmpty(commandgrp)) {
 				// Grouped tallies get one series per field. Ungrouped tallies share one series
 				// named after the tally way.
-				series = new System.Windows.Forms.DataVisualization.Charting.Series[this.c.FieldData.Length];
+				series = new System.Windows.Forms.DataVisualization.Charting.Series[this.chartform.FieldData.Length];
 				groupby = " GROUP BY " + commandgrp;
 			} else {
 				series = new System.Windows.Forms.DataVisualization.Charting.Series[1];
 			}
 		labeldata = new Dictionary<int, string>();
 		
-			for (int maxidx = 0; maxidx < this.c.FieldData.Length; maxidx++) {
-				if (e.Cancel = w.CancellationPending) return;
-				FieldData fdata = this.c.FieldData[maxidx];
+			for (int maxidx = 0; maxidx < this.chartform.FieldData.Length; maxidx++) {
+				if (e.Cancel = worker.CancellationPending) return;
+				FieldData fdata = this.chartform.FieldData[maxidx];
 int serieIdx;
 				if (!string.IsNullOrEmpty(commandgrp)) {
 //区画或いは区域に結果を登録
@@ -306,13 +306,13 @@ serieIdx = maxidx;
 				} else {
 					if (maxidx == 0) {//一回だけ生成
 series[0]
-= new System.Windows.Forms.DataVisualization.Charting.Series(this.c.GroupTallyWay.ToString());
+= new System.Windows.Forms.DataVisualization.Charting.Series(this.chartform.GroupTallyWay.ToString());
 					}
 serieIdx = 0;
 
 				}
 					var command =
-					string.Format(sumcalformat,(object) c.FieldData[maxidx].fdata.fieldname);
+					string.Format(sumcalformat,(object) chartform.FieldData[maxidx].fdata.fieldname);
 				if (!string.IsNullOrEmpty(groupby)) {
 					// {7} is always "GRP", the column name read back below.
 					string command_formatText = "SELECT CAST({0} AS {1}) AS RES, {2} AS {7} "
@@ -365,14 +365,14 @@ labeldata.Add(innertrytemp, row["GRP"].ToString());
 		{
 			// Once filled, the list is reused until Reset clears it.
 			if (tempidx != null) return;
-			if (c.Indexes != null) {
-				tempidx = c.Indexes;
+			if (chartform.Indexes != null) {
+				tempidx = chartform.Indexes;
 				return;
 			}
 			var result = (IFbResult)null;
 			try {
 				var idxset = new List<int>();
-				result = c.Table.EnumIndexes();
+				result = chartform.Table.EnumIndexes();
 				foreach (System.Collections.Hashtable row in result) {
 					// The unboxing requires the id column to come back as int.
 					idxset.Add((int)row[ChartPlugin.STR_ID]);
@@ -388,12 +388,12 @@ labeldata.Add(innertrytemp, row["GRP"].ToString());
 			// Built once for the received cards; Reset clears it when new cards arrive.
 			if (idsql != null) return;
 			// With no card ids the queries have no WHERE clause and cover every record.
-			if (c.Indexes == null) { idsql = string.Empty; return; }
+			if (chartform.Indexes == null) { idsql = string.Empty; return; }
 			var nul = true;
 			var sb = new System.Text.StringBuilder();
 			sb.Append(" WHERE ");
 			// For Indexes {3, 5} this yields " WHERE <STR_ID>=3 OR <STR_ID>=5 ".
-			foreach (var id in c.Indexes) {
+			foreach (var id in chartform.Indexes) {
 				if (!nul) {
 					sb.Append(" OR ");
 				} else {
@@ -430,27 +430,27 @@ string command_formatText = "SELECT CAST({0} AS {1}) FROM {2}{3}";
 			//SQL命令
 			string command;
 			//フィールド数
-			var maxidx = this.c.FieldData.Length;
+			var maxidx = this.chartform.FieldData.Length;
 			//パーセントの場合の分母
 			double[] avgP = null;
 			//標準得点の場合の平均
 			double[] avgS = null;
 
 			//パーセンテージか標準得点か
-			IndiTallyWay iwc = this.c.IndiTallyWay;
+			IndiTallyWay iwc = this.chartform.IndiTallyWay;
 			// Denominators and means are computed for every field before any per-record query,
 			// because those queries embed them as literals.
 			if (iwc.Equals(IndiTallyWay.Percentage) || iwc.Equals(IndiTallyWay.StandardScore)) {
 				avgP = new double[maxidx];
 				if (iwc.Equals(IndiTallyWay.StandardScore)) avgS = new double[maxidx];
 				for (var i = 0; i < maxidx; i++) {
-					if (e.Cancel = w.CancellationPending) return;
+					if (e.Cancel = worker.CancellationPending) return;
 					if (iwc.Equals(IndiTallyWay.Percentage)) {
-						avgP[i] = Calc(this.c.FieldData[i].fdata.fieldname, "SUM({0})");
+						avgP[i] = Calc(this.chartform.FieldData[i].fdata.fieldname, "SUM({0})");
 					} else {//標準偏差＋平均
-						avgP[i] = Calc(this.c.FieldData[i].fdata.fieldname,
+						avgP[i] = Calc(this.chartform.FieldData[i].fdata.fieldname,
 							"SQRT((COUNT({0})*SUM(POWER({0},2))-POWER(SUM({0}),2))/(COUNT({0})*(COUNT({0})-1)))");
-						avgS[i] = Calc(this.c.FieldData[i].fdata.fieldname, "AVG({0})");
+						avgS[i] = Calc(this.chartform.FieldData[i].fdata.fieldname, "AVG({0})");
 					}
 				}
 			}
@@ -470,11 +470,11 @@ Dictionary<DBAttrType, string> Raf = this.table.GetAttributedParts(DBAttrType.Ti
 			series = new System.Windows.Forms.DataVisualization.Charting.Series[maxidx];
 			//単独集計(単票だけ)の場合
 			for (var i = 0; i < maxidx; i++) {
-				series[i] = new System.Windows.Forms.DataVisualization.Charting.Series(c.FieldData[i].aliasname);
-var f = this.c.FieldData[i].fdata.fieldname;
+				series[i] = new System.Windows.Forms.DataVisualization.Charting.Series(chartform.FieldData[i].aliasname);
+var f = this.chartform.FieldData[i].fdata.fieldname;
 				double dat;
 				foreach (var idx in this.tempidx) {
-					if (e.Cancel = w.CancellationPending) return;
+					if (e.Cancel = worker.CancellationPending) return;
 					switch (iwc) {
 						case IndiTallyWay.Percentage://パーセントの場合
 							// Share of the field total over the selected records. With values 2,
@@ -555,7 +555,7 @@ var f = this.c.FieldData[i].fdata.fieldname;
 			this.btnBack = new Button();
 			this.pgb = new ProgressBar();
 			this.label1 = new Label();
-			this.w = new BackgroundWorker();
+			this.worker = new BackgroundWorker();
 			this.SuspendLayout();
 			// 
 			// btnBack
@@ -586,10 +586,10 @@ var f = this.c.FieldData[i].fdata.fieldname;
 			this.label1.Font = null;
 			this.label1.Name = "label1";
 			// 
-			// w
+			// worker
 			// 
-			this.w.WorkerSupportsCancellation = true;
-			this.w.DoWork += new DoWorkEventHandler(this.OnDoWorkCalc);
+			this.worker.WorkerSupportsCancellation = true;
+			this.worker.DoWork += new DoWorkEventHandler(this.OnDoWorkCalc);
 			// 
 			// CalcCtrl
 			// 
@@ -610,7 +610,7 @@ var f = this.c.FieldData[i].fdata.fieldname;
 		public Button btnBack;
 		private ProgressBar pgb;
 		private Label label1;
-		public BackgroundWorker w;
+		public BackgroundWorker worker;
 	}
 
 	/// <summary>

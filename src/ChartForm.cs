@@ -373,7 +373,7 @@ namespace EvreMex.Plugin.Chart
                 this.ctrl_calc.btnBack.Click += new EventHandler(OnClickCalcBack);
                 // These handlers are attached only when the page is first created. Attaching them
                 // again on reuse would run OnCalcComplete more than once per calculation.
-                this.ctrl_calc.w.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnCalcComplete);
+                this.ctrl_calc.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnCalcComplete);
                 this.Controls.Add(this.ctrl_calc);
             }
             else
@@ -383,13 +383,13 @@ namespace EvreMex.Plugin.Chart
             // BackgroundWorker throws if RunWorkerAsync is called while it is still busy. It runs
             // again on every visit, so new cards or tally choices are recalculated. A run still
             // stopping after Back is started again by OnCalcComplete when it ends.
-            if (this.ctrl_calc.w.IsBusy)
+            if (this.ctrl_calc.worker.IsBusy)
             {
                 this.recalc = true;
             }
             else
             {
-                this.ctrl_calc.w.RunWorkerAsync();
+                this.ctrl_calc.worker.RunWorkerAsync();
             }
             this.current_ctrl = this.ctrl_calc;
             this.ctrl_tally.Visible = false;
@@ -399,7 +399,7 @@ namespace EvreMex.Plugin.Chart
         {
             // CancelAsync only requests a stop. When the run ends after it, OnCalcComplete keeps
             // the previous series and does not leave the tally page.
-            this.ctrl_calc.w.CancelAsync();
+            this.ctrl_calc.worker.CancelAsync();
             this.ctrl_tally.Visible = true;
             this.current_ctrl = this.ctrl_tally;
             this.ctrl_calc.Visible = false;
@@ -413,7 +413,7 @@ namespace EvreMex.Plugin.Chart
             {
                 if (this.recalc && this.current_ctrl == this.ctrl_calc)
                 {
-                    this.ctrl_calc.w.RunWorkerAsync();
+                    this.ctrl_calc.worker.RunWorkerAsync();
                 }
                 this.recalc = false;
                 return;

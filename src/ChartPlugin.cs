@@ -41,14 +41,14 @@ namespace EvreMex.Plugin.Chart
 
         public IVVForm CreateVVForm(TreeNode pnode, IFirebirdTable table)
         {
-            var c = new ChartForm(pnode, table);
+            var chartform = new ChartForm(pnode, table);
             // ChartForm may cancel inside its constructor, and a cancelled form is reported as
             // null instead of being returned.
-            if (c.DialogResult == DialogResult.Cancel)
+            if (chartform.DialogResult == DialogResult.Cancel)
             {
                 return null;
             }
-            return c;
+            return chartform;
         }
 
         public bool SingleReceive

@@ -10,7 +10,7 @@ namespace EvreMex.Plugin.Chart
         /// <summary>
         /// Stored but never read.
         /// </summary>
-        private ChartForm c;
+        private ChartForm chartform;
 
         private IContainer components;
 
@@ -22,7 +22,7 @@ namespace EvreMex.Plugin.Chart
 
         public TargetFieldCtrl(ChartForm chartform)
         {
-            this.c = chartform;
+            this.chartform = chartform;
             this.InitializeComponent();
 
             // Items are FieldData values, so the list shows each through its ToString form.

@@ -142,7 +142,7 @@ public class CalcTests
 
     private static void Finish(Wizard w)
     {
-        while (w.Page<CalcCtrl>().w.IsBusy)
+        while (w.Page<CalcCtrl>().worker.IsBusy)
         {
             Wizard.Pump();
         }
