@@ -261,10 +261,10 @@ namespace EvreMex.Plugin.Chart
 referenceTable = this.table.GetReferenceComboTableName(this.chartform.CategoryName);
 					if (null != referenceTable) {
 IFirebirdTable reftable = this.table.IFirebird.CreateIFirebirdTable(referenceTable);
-Dictionary<DBAttrType, string> Raf =
+Dictionary<DBAttrType, string> titleparts =
 reftable.GetAttributedParts(DBAttrType.TitleField);
-						if (Raf.ContainsKey(DBAttrType.TitleField)) {
-							commandgrp = referenceTable + "." + Raf[DBAttrType.TitleField];
+						if (titleparts.ContainsKey(DBAttrType.TitleField)) {
+							commandgrp = referenceTable + "." + titleparts[DBAttrType.TitleField];
 							// Joins on the reference table's id column so the group shows its
 							// title, not the stored key.
 							inner_join_phrase = string.Format(" INNER JOIN {0} ON {1}.{2}={0}.{3} ",
@@ -295,16 +295,16 @@ string.Format(gettime_function, "YEAR", this.chartform.Date1Name); break;
 			}
 		labeldata = new Dictionary<int, string>();
 		
-			for (int maxidx = 0; maxidx < this.chartform.FieldData.Length; maxidx++) {
+			for (int fieldidx = 0; fieldidx < this.chartform.FieldData.Length; fieldidx++) {
 				if (e.Cancel = worker.CancellationPending) return;
-				FieldData fdata = this.chartform.FieldData[maxidx];
+				FieldData fdata = this.chartform.FieldData[fieldidx];
 int serieIdx;
 				if (!string.IsNullOrEmpty(commandgrp)) {
 //区画或いは区域に結果を登録
-series[maxidx] = new System.Windows.Forms.DataVisualization.Charting.Series(fdata.aliasname);
-serieIdx = maxidx;
+series[fieldidx] = new System.Windows.Forms.DataVisualization.Charting.Series(fdata.aliasname);
+serieIdx = fieldidx;
 				} else {
-					if (maxidx == 0) {//一回だけ生成
+					if (fieldidx == 0) {//一回だけ生成
 series[0]
 = new System.Windows.Forms.DataVisualization.Charting.Series(this.chartform.GroupTallyWay.ToString());
 					}
@@ -312,7 +312,7 @@ serieIdx = 0;
 
 				}
 					var command =
-					string.Format(sumcalformat,(object) chartform.FieldData[maxidx].fdata.fieldname);
+					string.Format(sumcalformat,(object) chartform.FieldData[fieldidx].fdata.fieldname);
 				if (!string.IsNullOrEmpty(groupby)) {
 					// {7} is always "GRP", the column name read back below.
 					string command_formatText = "SELECT CAST({0} AS {1}) AS RES, {2} AS {7} "
@@ -344,11 +344,11 @@ serieIdx = 0;
 						// Records with no group value, such as no date, fall in no group, as the
 						// category join leaves out records with no category.
 						if (row["GRP"] == null) continue;
-int innertrytemp;
+int groupkey;
 // Only group values that parse as integers get a label. Non-numeric category titles are plotted
 // but get no label entry.
-if (int.TryParse(row["GRP"].ToString(), out innertrytemp) && !labeldata.ContainsKey(innertrytemp)) {
-labeldata.Add(innertrytemp, row["GRP"].ToString());
+if (int.TryParse(row["GRP"].ToString(), out groupkey) && !labeldata.ContainsKey(groupkey)) {
+labeldata.Add(groupkey, row["GRP"].ToString());
 }
 						// The unboxing needs RES to be a boxed double, which is why every query
 						// casts to ChartPlugin.STR_DOUBLE. A group whose values are all null gives
@@ -389,15 +389,15 @@ labeldata.Add(innertrytemp, row["GRP"].ToString());
 			if (idsql != null) return;
 			// With no card ids the queries have no WHERE clause and cover every record.
 			if (chartform.Indexes == null) { idsql = string.Empty; return; }
-			var nul = true;
+			var first = true;
 			var sb = new System.Text.StringBuilder();
 			sb.Append(" WHERE ");
 			// For Indexes {3, 5} this yields " WHERE <STR_ID>=3 OR <STR_ID>=5 ".
 			foreach (var id in chartform.Indexes) {
-				if (!nul) {
+				if (!first) {
 					sb.Append(" OR ");
 				} else {
-					nul = false;
+					first = false;
 				}
 				sb.Append(ChartPlugin.STR_ID);
 				sb.Append("=");
@@ -430,46 +430,46 @@ string command_formatText = "SELECT CAST({0} AS {1}) FROM {2}{3}";
 			//SQL命令
 			string command;
 			//フィールド数
-			var maxidx = this.chartform.FieldData.Length;
+			var fieldcount = this.chartform.FieldData.Length;
 			//パーセントの場合の分母
-			double[] avgP = null;
+			double[] divisor = null;
 			//標準得点の場合の平均
-			double[] avgS = null;
+			double[] mean = null;
 
 			//パーセンテージか標準得点か
 			IndiTallyWay iwc = this.chartform.IndiTallyWay;
 			// Denominators and means are computed for every field before any per-record query,
 			// because those queries embed them as literals.
 			if (iwc.Equals(IndiTallyWay.Percentage) || iwc.Equals(IndiTallyWay.StandardScore)) {
-				avgP = new double[maxidx];
-				if (iwc.Equals(IndiTallyWay.StandardScore)) avgS = new double[maxidx];
-				for (var i = 0; i < maxidx; i++) {
+				divisor = new double[fieldcount];
+				if (iwc.Equals(IndiTallyWay.StandardScore)) mean = new double[fieldcount];
+				for (var i = 0; i < fieldcount; i++) {
 					if (e.Cancel = worker.CancellationPending) return;
 					if (iwc.Equals(IndiTallyWay.Percentage)) {
-						avgP[i] = Calc(this.chartform.FieldData[i].fdata.fieldname, "SUM({0})");
+						divisor[i] = Calc(this.chartform.FieldData[i].fdata.fieldname, "SUM({0})");
 					} else {//標準偏差＋平均
-						avgP[i] = Calc(this.chartform.FieldData[i].fdata.fieldname,
+						divisor[i] = Calc(this.chartform.FieldData[i].fdata.fieldname,
 							"SQRT((COUNT({0})*SUM(POWER({0},2))-POWER(SUM({0}),2))/(COUNT({0})*(COUNT({0})-1)))");
-						avgS[i] = Calc(this.chartform.FieldData[i].fdata.fieldname, "AVG({0})");
+						mean[i] = Calc(this.chartform.FieldData[i].fdata.fieldname, "AVG({0})");
 					}
 				}
 			}
 			string comName;
-Dictionary<DBAttrType, string> Raf = this.table.GetAttributedParts(DBAttrType.TitleField);
+Dictionary<DBAttrType, string> titleparts = this.table.GetAttributedParts(DBAttrType.TitleField);
 			// comName starts with a comma, so it lands right after "AS R" in each query below and
 			// adds the title column as T. When it is empty, only R comes back and labels fall back
 			// to record ids.
-			if (Raf.ContainsKey(DBAttrType.TitleField)) {
-				comName = Raf[DBAttrType.TitleField];
+			if (titleparts.ContainsKey(DBAttrType.TitleField)) {
+				comName = titleparts[DBAttrType.TitleField];
 //フィールド名(表示される区分名をSQL命令から取得するために調製）
 				comName = "," + comName + " AS T";
 			} else {
 				comName = string.Empty;
 			}
 						labeldata = new Dictionary<int, string>();
-			series = new System.Windows.Forms.DataVisualization.Charting.Series[maxidx];
+			series = new System.Windows.Forms.DataVisualization.Charting.Series[fieldcount];
 			//単独集計(単票だけ)の場合
-			for (var i = 0; i < maxidx; i++) {
+			for (var i = 0; i < fieldcount; i++) {
 				series[i] = new System.Windows.Forms.DataVisualization.Charting.Series(chartform.FieldData[i].aliasname);
 var f = this.chartform.FieldData[i].fdata.fieldname;
 				double dat;
@@ -482,7 +482,7 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 							string comPerFormatText = "SELECT CAST({0} * 100 / {1:g} AS {2}) AS R{6} FROM {3} WHERE {4}={5};";			
 													command = string.Format(comPerFormatText,
 													 f,
-													 avgP[i],
+													 divisor[i],
 													 ChartPlugin.STR_DOUBLE,
 													 this.table.TableName,
 													 ChartPlugin.STR_ID,
@@ -494,8 +494,8 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 							string comBiFormatText = "SELECT CAST(10*({0}-{1:g})/{2:g}+50 AS {3}) AS R{7} FROM {4} WHERE {5}={6};";
 													command = string.Format(comBiFormatText,
 													 f,
-													 avgS[i],
-													 avgP[i],
+													 mean[i],
+													 divisor[i],
 													 ChartPlugin.STR_DOUBLE,
 													 this.table.TableName,
 													 ChartPlugin.STR_ID,
