@@ -312,12 +312,11 @@ serieIdx = 0;
 
 				}
 					var command =
-					string.Format(sumcalformat,(object) chartform.FieldData[fieldidx].fdata.fieldname);
+					string.Format(sumcalformat, chartform.FieldData[fieldidx].fdata.fieldname);
 				if (!string.IsNullOrEmpty(groupby)) {
 					// {7} is always "GRP", the column name read back below.
-					string command_formatText = "SELECT CAST({0} AS {1}) AS RES, {2} AS {7} "
-								+ "FROM {3}{4}{5}{6};";		
-	command = string.Format(command_formatText,
+					command = string.Format("SELECT CAST({0} AS {1}) AS RES, {2} AS {7} "
+								+ "FROM {3}{4}{5}{6};",
 												 command,
 												 ChartPlugin.STR_DOUBLE,
 												 commandgrp,
@@ -325,14 +324,13 @@ serieIdx = 0;
 												 inner_join_phrase,
 												 this.idsql, groupby, "GRP");
 				} else {
-					string command_formatText = "SELECT CAST({0} AS {1}) AS RES FROM {2}{3};";			
-													command = string.Format(command_formatText,
+					command = string.Format("SELECT CAST({0} AS {1}) AS RES FROM {2}{3};",
 													command,
 													ChartPlugin.STR_DOUBLE,
 													this.table.TableName,
 													this.idsql);
 				}
-				var result = (IFbResult)null;
+				IFbResult result = null;
 				try {
 					result = this.table.IFirebird.ExecCommand(command);
 					foreach (System.Collections.Hashtable row in result) {
@@ -369,7 +367,7 @@ labeldata.Add(groupkey, row["GRP"].ToString());
 				tempidx = chartform.Indexes;
 				return;
 			}
-			var result = (IFbResult)null;
+			IFbResult result = null;
 			try {
 				var idxset = new List<int>();
 				result = chartform.Table.EnumIndexes();
@@ -410,8 +408,7 @@ labeldata.Add(groupkey, row["GRP"].ToString());
 		private double Calc(string fieldname, string calcformat)
 		{
 			string command = string.Format(calcformat, fieldname);
-string command_formatText = "SELECT CAST({0} AS {1}) FROM {2}{3}";			
-			command = string.Format(command_formatText,
+			command = string.Format("SELECT CAST({0} AS {1}) FROM {2}{3}",
 									 command,
 									 ChartPlugin.STR_DOUBLE,
 									 this.table.TableName,
@@ -479,8 +476,7 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 						case IndiTallyWay.Percentage://パーセントの場合
 							// Share of the field total over the selected records. With values 2,
 							// 4, 6 the total is 12, so the record holding 6 gets 50.
-							string comPerFormatText = "SELECT CAST({0} * 100 / {1:g} AS {2}) AS R{6} FROM {3} WHERE {4}={5};";			
-													command = string.Format(comPerFormatText,
+							command = string.Format("SELECT CAST({0} * 100 / {1:g} AS {2}) AS R{6} FROM {3} WHERE {4}={5};",
 													 f,
 													 divisor[i],
 													 ChartPlugin.STR_DOUBLE,
@@ -491,8 +487,7 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 						case IndiTallyWay.StandardScore://標準得点の場合
 							// Standard score 10·(x − mean)/sd + 50. With mean 4 and sd 2, a value
 							// of 6 scores 60.
-							string comBiFormatText = "SELECT CAST(10*({0}-{1:g})/{2:g}+50 AS {3}) AS R{7} FROM {4} WHERE {5}={6};";
-													command = string.Format(comBiFormatText,
+							command = string.Format("SELECT CAST(10*({0}-{1:g})/{2:g}+50 AS {3}) AS R{7} FROM {4} WHERE {5}={6};",
 													 f,
 													 mean[i],
 													 divisor[i],
@@ -502,8 +497,7 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 													 idx, comName);
 							break;
 						default://パーセント及び標準得点ではない場合
-							string comSuFormatText = "SELECT CAST({0} AS {1}) AS R{5} FROM {2} WHERE {3}={4};";			
-													command = string.Format(comSuFormatText,
+							command = string.Format("SELECT CAST({0} AS {1}) AS R{5} FROM {2} WHERE {3}={4};",
 													 f,
 													 ChartPlugin.STR_DOUBLE,
 													 this.table.TableName,
@@ -511,7 +505,7 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 													 idx, comName);
 							break;
 					}
-					var result = (IFbResult)null;
+					IFbResult result = null;
 					try {
 						result = this.table.IFirebird.ExecCommand(command);
 						dat = 0;

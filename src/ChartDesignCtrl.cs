@@ -230,7 +230,7 @@ namespace EvreMex.Plugin.Chart
                 setting.palette = ChartColorPalette.None;
                 // Controls holds label and button pairs in row order, so half the count is the
                 // number of colours, filled in row order.
-                int num = (int)(pnlCustomClrBase.Controls.Count / 2);
+                int num = pnlCustomClrBase.Controls.Count / 2;
                 int pos = 0;
                 setting.customcolors = new Color[num];
                 foreach (Control control in pnlCustomClrBase.Controls)

@@ -293,10 +293,9 @@ namespace EvreMex.Plugin.Chart
 			// X軸のDataPointをDicに指定された文字列にする
 			ca.AxisX.Interval = 1;	// みっちりX軸いっぱいにデータを入れてやる
 			foreach(KeyValuePair<int, String> kvp in ldata){
-				double num = (double)kvp.Key;
 				// Each label spans key ±0.5, so it is centred on the point whose X value equals
 				// the key. For key 3, the label covers 2.5 to 3.5.
-				ca.AxisX.CustomLabels.Add(num - 0.5, num + 0.5, kvp.Value);
+				ca.AxisX.CustomLabels.Add(kvp.Key - 0.5, kvp.Key + 0.5, kvp.Value);
 			}
 			ca.AxisX.MajorGrid.Enabled = setting.drawgrid;
 			
