@@ -279,8 +279,6 @@ namespace System.Windows.Forms
             ListBox.ObjectCollection items = Items;
             int i, val;
             object item;
-            int n1 = indexes.Count;
-            int n2 = dropindex;
 
             // Items below the slot are taken from the snapshot, last first, and each is inserted
             // at the slot. Each insert shifts the items still to move down by one, and goes before
@@ -309,14 +307,14 @@ namespace System.Windows.Forms
             val = array[i];
 
             // The snapshot tells the items above the slot from those already moved from below.
-            while (array[i] < n2)
+            while (array[i] < dropindex)
             {
                 //移動させる
                 item = items[val];
                 // Insert before remove: the slot index stays fixed, and each removal above it
                 // pulls the items already moved up by one, so the next item lands right after
                 // them. With A B C D E, A and C selected and slot 4, the result is B D A C E.
-                items.Insert(n2, item);
+                items.Insert(dropindex, item);
                 items.RemoveAt(val);
 
                 i++;
@@ -330,7 +328,7 @@ namespace System.Windows.Forms
             }
 
             indexes.Clear();
-            for (int j = 0; j < n1; j++)
+            for (int j = 0; j < array.Length; j++)
             {
                 // The moved items form one block, starting at the slot less the number taken from
                 // above it.
