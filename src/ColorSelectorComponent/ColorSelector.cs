@@ -223,19 +223,19 @@ namespace ColorSelectorComponent
         {
             base.OnMouseMove(e);
             //determine Rectangle
-            int c1 = (e.Location.X - box_margin) / box_size;
-            if (c1 >= 16)
-                c1 = 1000;
+            int col = (e.Location.X - box_margin) / box_size;
+            if (col >= 16)
+                col = 1000;
 
-            int c2;
+            int row;
             // Rows in the lower block are offset by the margin and 1-pixel gap, mirroring
             // GetRectFromColorPos; e.g. Y = 30 gives 1 + (30-4-12-1)/12 = 2.
             if (e.Location.Y < box_margin + box_size)
-                c2 = 0;
+                row = 0;
             else
-                c2 = 1 + (e.Location.Y - box_margin * 2 - box_size - 1) / box_size;
+                row = 1 + (e.Location.Y - box_margin * 2 - box_size - 1) / box_size;
 
-            int cpos = c1 + c2 * 16;
+            int cpos = col + row * 16;
             // Pointers outside any box clear the frame and tooltip and reset colorpos to -1, so a
             // click there selects nothing.
             if (cpos < 0 || cpos >= colors.Length)
