@@ -25,8 +25,7 @@ namespace EvreMex.Plugin.Chart.Properties
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("EvreMex.Plugin.Chart.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = manager;
+                    resourceMan = new System.Resources.ResourceManager("EvreMex.Plugin.Chart.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
@@ -49,8 +48,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_area", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_area", resourceCulture);
             }
         }
 
@@ -58,8 +56,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_bubble", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_bubble", resourceCulture);
             }
         }
 
@@ -67,8 +64,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_column", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_column", resourceCulture);
             }
         }
 
@@ -76,8 +72,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_line", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_line", resourceCulture);
             }
         }
 
@@ -85,8 +80,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_pie", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_pie", resourceCulture);
             }
         }
 
@@ -94,8 +88,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_pyramid", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_pyramid", resourceCulture);
             }
         }
 
@@ -103,8 +96,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("cht_radar", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("cht_radar", resourceCulture);
             }
         }
 
@@ -112,8 +104,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("icon", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("icon", resourceCulture);
             }
         }
 
@@ -137,8 +128,7 @@ namespace EvreMex.Plugin.Chart.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("style_3d", resourceCulture);
-                return (Bitmap)obj2;
+                return (Bitmap)ResourceManager.GetObject("style_3d", resourceCulture);
             }
         }
     }
