@@ -516,22 +516,22 @@ var f = this.chartform.FieldData[i].fdata.fieldname;
 							}
 
 							//labelに表示する値を見つける
-										string namep = null;
+										string label = null;
 														if (row.ContainsKey("T")) {
-															var objr = row["T"];
-															if (objr != null) {
-								namep = objr.ToString();
+															var title = row["T"];
+															if (title != null) {
+								label = title.ToString();
 															}
 														}
 															// No title or an empty title shows the record id
 															// instead.
-															if (string.IsNullOrEmpty(namep)) {
-														namep = idx.ToString();
+															if (string.IsNullOrEmpty(label)) {
+														label = idx.ToString();
 															}
 															// Labels are keyed by record id, so the first field
 															// to see a record sets its label.
 															if (!this.labeldata.ContainsKey(idx)) {
-																this.labeldata.Add(idx, namep);
+																this.labeldata.Add(idx, label);
 															}
 						}
 						// Adds one point per record per field, with the record id on X.
