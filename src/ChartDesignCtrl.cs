@@ -89,7 +89,7 @@ namespace EvreMex.Plugin.Chart
             // PanelColorのコントロール群を全て開放
             this.pnlCustomClrBase.Controls.Clear();
 
-            int cw, pw, ttlh;
+            int cw, y, ttlh;
 
             cw = this.pnlCustomColor.ClientSize.Width - 1;
 
@@ -106,21 +106,21 @@ namespace EvreMex.Plugin.Chart
 
             // 並列グループならば個数をカウント
             // 並列シリーズならばシリーズ数をカウント
-            pw = 0;
+            y = 0;
             // With TallyGroup.All there is one colour row; otherwise one per field, in field
             // order, which becomes the order of customcolors.
             if (chartform.TallyGroup == TallyGroup.All)
             {
-                AppendColorButton(ref pw, cw, chartform.GroupTallyWay.ToString());
+                AppendColorButton(ref y, cw, chartform.GroupTallyWay.ToString());
             }
             else
             {
                 foreach (FieldData fd in chartform.FieldData)
                 {
-                    AppendColorButton(ref pw, cw, fd.ToString());
+                    AppendColorButton(ref y, cw, fd.ToString());
                 }
             }
-            pnlCustomClrBase.Height = pw;
+            pnlCustomClrBase.Height = y;
 
             // StyleControlの準備
             switch (chartform.ChartType)
