@@ -73,12 +73,13 @@ namespace System.Windows.Forms
                     // Ends the list box's own drag selection first, which Mono's list box would
                     // otherwise go on extending under the pointer while the items are dragged.
                     base.OnMouseUp(e);
+                    // A negative value makes this drag's first check repaint the whole list. Set
+                    // before the drag starts, as Mono may hand over the drop after DoDragDrop
+                    // returns.
+                    lsindex = int.MinValue;
                     // The list box itself is the drag data, so OnDragEnter accepts only drags from
                     // this same instance.
                     this.DoDragDrop(this, DragDropEffects.Move);
-                    // A negative value makes the first check of the next drag repaint the whole
-                    // list.
-                    lsindex = int.MinValue;
                 }
             }
             base.OnMouseMove(e);
